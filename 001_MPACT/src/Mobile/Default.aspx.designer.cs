@@ -1,0 +1,7 @@
+namespace MPACT.Mobile
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
