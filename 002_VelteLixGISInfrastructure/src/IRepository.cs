@@ -1,0 +1,9 @@
+using System.Linq;
+
+namespace VelteLix.Contracts
+{
+    public interface IRepository
+    {
+        IQueryable<T> All<T>() where T : class;
+    }
+}
