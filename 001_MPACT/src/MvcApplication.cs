@@ -18,6 +18,9 @@ namespace MPACT
         protected override void RegisterRoutes(RouteCollection routes)
         {
             base.RegisterRoutes(routes);
+            // Runs once at application start, so the start-up steps that nothing else calls go here.
+            FilterConfig.RegisterGlobalFilters(GlobalFilters.Filters);
+            App_Start.RazorGeneratorMvcStart.Start();
             // Web API routes go in before the MVC default route, so "api/..." URLs are not matched
             // as MVC controller paths.
             WebApiConfig.Register(GlobalConfiguration.Configuration);
