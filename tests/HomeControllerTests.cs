@@ -6,6 +6,7 @@ using MPACT.Controllers;
 using MPACT.Models;
 using MySqlConnector;
 using Ninject;
+using VelteLix.Contracts;
 using Xunit;
 
 namespace MPACT.Tests
@@ -71,6 +72,20 @@ namespace MPACT.Tests
         {
             Assert.Throws<ArgumentNullException>(() => new HomeController(null));
             Assert.Throws<ArgumentException>(() => new MPACTContext("", "web"));
+        }
+
+        [Fact]
+        public void IndexGivesANullModelWhenTheRepositoryHasNoData()
+        {
+            Assert.Null(((ViewResult)new HomeController(new NoData()).Index()).Model);
+        }
+
+        private class NoData : IRepository
+        {
+            public IQueryable<T> All<T>() where T : class
+            {
+                return null;
+            }
         }
     }
 }
