@@ -84,9 +84,8 @@ namespace Ninject
             }
 
             var constructor = this.Implementation.GetConstructors().OrderByDescending(c => c.GetParameters().Length).First();
-            object value;
             var instance = constructor.Invoke(constructor.GetParameters()
-                .Select(p => this.Arguments.TryGetValue(p.Name, out value) ? value : kernel.TryGet(p.ParameterType))
+                .Select(p => this.Arguments.TryGetValue(p.Name, out var value) ? value : kernel.TryGet(p.ParameterType))
                 .ToArray());
             if (items != null)
             {

@@ -56,7 +56,8 @@ namespace RazorGenerator.Mvc
                 return null;
             }
 
-            string path = HostingEnvironment.MapPath("~/");
+            string root = HostingEnvironment.MapPath("~/");
+            string path = root;
             foreach (var part in virtualPath.Substring(2).Split('/'))
             {
                 path = Directory.Exists(path) ? Directory.GetFileSystemEntries(path)
@@ -67,7 +68,7 @@ namespace RazorGenerator.Mvc
                 }
             }
 
-            return "~/" + path.Substring(HostingEnvironment.MapPath("~/").Length).TrimStart('/');
+            return "~/" + path.Substring(root.Length).TrimStart('/');
         }
     }
 }
