@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using VelteLix.GIS.Infrastructure;
 using Xunit;
 
@@ -16,6 +18,24 @@ namespace MPACT.Tests
             Assert.Equal(new[] { 1.5, -2 }, coordinates.ParseCoordinates());
             Assert.True(coordinates.ParseCoordinates(ref x, ref y));
             Assert.Equal(new[] { 1.5, -2 }, new[] { x, y });
+        }
+
+        [Fact]
+        public void ParseCoordinatesReadsPointDecimalsUnderACommaDecimalCulture()
+        {
+            double x = 0, y = 0;
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(new[] { 1.5, -2 }, "1.5, -2".ParseCoordinates());
+                "1.5|-2".ParseCoordinates(ref x, ref y);
+                Assert.Equal(new[] { 1.5, -2 }, new[] { x, y });
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace VelteLix.GIS.Infrastructure
 {
@@ -15,8 +16,8 @@ namespace VelteLix.GIS.Infrastructure
             Throw.IfArgumentNullOrEmpty(coordinates, "coordinates");
 
             String[] xy = coordinates.Split(SplitChars, StringSplitOptions.RemoveEmptyEntries);
-            Double x = Convert.ToDouble(xy[0]);
-            Double y = Convert.ToDouble(xy[1]);
+            Double x = Convert.ToDouble(xy[0], CultureInfo.InvariantCulture);
+            Double y = Convert.ToDouble(xy[1], CultureInfo.InvariantCulture);
         
             return new []{x, y};
         }
@@ -26,8 +27,8 @@ namespace VelteLix.GIS.Infrastructure
             Throw.IfArgumentNullOrEmpty(coordinates, "coordinates");
 
             String[] xy = coordinates.Split(SplitChars, StringSplitOptions.RemoveEmptyEntries);
-            x = Convert.ToDouble(xy[0]);
-            y = Convert.ToDouble(xy[1]);
+            x = Convert.ToDouble(xy[0], CultureInfo.InvariantCulture);
+            y = Convert.ToDouble(xy[1], CultureInfo.InvariantCulture);
 
             // Only true is ever returned; bad input throws instead.
             return true;
