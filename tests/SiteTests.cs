@@ -17,7 +17,7 @@ namespace MPACT.Tests
         public SiteTests()
         {
             HomeControllerTests.Execute("INSERT INTO web.ReportedData (SCFId, Category) VALUES (@p0, @p1)", 900010, "Site row");
-            var start = new ProcessStartInfo("setsid", "bash " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../001_MPACT/serve.sh")) { UseShellExecute = false };
+            var start = new ProcessStartInfo("setsid", "bash " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../MPACT/serve.sh")) { UseShellExecute = false };
             start.EnvironmentVariables["PORT"] = "18080";
             start.EnvironmentVariables["FASTCGI_PORT"] = "19000";
             this.site = Process.Start(start);
