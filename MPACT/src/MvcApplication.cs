@@ -25,6 +25,6 @@ namespace MPACT
             // as MVC controller paths.
             WebApiConfig.Register(GlobalConfiguration.Configuration);
             RouteConfig.RegisterRoutes(routes);
+        }
     }
-}
 }
